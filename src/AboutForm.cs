@@ -13,6 +13,11 @@ public sealed class AboutForm : Form {
     private LinkLabel linkLabel;
     private Button closeButton;
 
+    public AboutForm() {
+        this.InitializeComponent();
+        this.ApplyIconAndTitle();
+    }
+
     /// <summary>
     /// Uses the icon from IconProvider.hn() instead of a designer resource.
     /// </summary>

@@ -1,0 +1,10 @@
+using System.Drawing;
+
+/// <summary>
+/// Stand-in for the program's hidden icon: returns the system's application icon.
+/// </summary>
+internal static class IconProvider {
+    public static Icon hn() {
+        return SystemIcons.Application;
+    }
+}
