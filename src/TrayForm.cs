@@ -145,8 +145,8 @@ public sealed partial class TrayForm : Form {
     }
 
     /// <summary>
-    /// AppHost.gn() runs before the owned components are released. Everything here, including the
-    /// base call, happens only when disposing is true.
+    /// AppHost.gn() runs before the owned components are released, both only when disposing is
+    /// true; the base call always runs.
     /// </summary>
     protected override void Dispose(Boolean disposing) {
         if (disposing) {
@@ -155,8 +155,8 @@ public sealed partial class TrayForm : Form {
             if (components != null) {
                 components.Dispose();
             }
-
-            base.Dispose(disposing);
         }
+
+        base.Dispose(disposing);
     }
 }
