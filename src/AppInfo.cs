@@ -5,15 +5,15 @@ using System.Windows.Forms;
 /// Product, version and company, as the assembly states them.
 /// </summary>
 internal static class AppInfo {
-    public static String ih() {
+    public static String GetProductName() {
         return Application.ProductName;
     }
 
-    public static String jy() {
+    public static String GetProductVersion() {
         return Application.ProductVersion;
     }
 
-    public static String ka() {
+    public static String GetCompanyName() {
         return Application.CompanyName;
     }
 }

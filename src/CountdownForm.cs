@@ -27,7 +27,7 @@ public sealed class CountdownForm : Form {
     }
 
     private void InitializeText() {
-        this.versionLabel.Text = AppInfo.ih() + ResourceStrings.iu(1619436175) + AppInfo.jy() + ResourceStrings.iu(1619439004) + AppInfo.ka();
+        this.versionLabel.Text = AppInfo.GetProductName() + ResourceStrings.iu(1619436175) + AppInfo.GetProductVersion() + ResourceStrings.iu(1619439004) + AppInfo.GetCompanyName();
     }
 
     /// <summary>

@@ -24,7 +24,7 @@ public sealed partial class TrayForm {
         this.SuspendLayout();
         this.notifyIcon.ContextMenuStrip = this.contextMenuStrip;
         this.notifyIcon.Icon = IconProvider.hn();
-        this.notifyIcon.Text = AppInfo.ih();
+        this.notifyIcon.Text = AppInfo.GetProductName();
         this.contextMenuStrip.Items.AddRange(new ToolStripItem[] {
             this.menuItem1,
             this.menuItem2,

@@ -83,14 +83,14 @@ public sealed partial class TrayForm : Form {
     }
 
     private void ShowWarning(Exception exception) {
-        MessageBox.Show("The capture could not be saved. " + exception.Message, AppInfo.ih(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        MessageBox.Show("The capture could not be saved. " + exception.Message, AppInfo.GetProductName(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
     }
 
     private void HandleCaptureClick(Object sender, EventArgs e) {
         try {
             String path = this.SaveCapture();
             if (this.config.ShowNotice) {
-                this.notifyIcon.ShowBalloonTip(5000, AppInfo.ih(), path, ToolTipIcon.Info);
+                this.notifyIcon.ShowBalloonTip(5000, AppInfo.GetProductName(), path, ToolTipIcon.Info);
             }
         } catch (Exception exception) {
             this.ShowWarning(exception);
@@ -135,7 +135,7 @@ public sealed partial class TrayForm : Form {
 
     private void HandleAboutClick(Object sender, EventArgs e) {
         using (AboutForm aboutForm = new AboutForm()) {
-            aboutForm.SetDetailsText(AppInfo.ih() + " " + AppInfo.jy() + Environment.NewLine + AppInfo.ka());
+            aboutForm.SetDetailsText(AppInfo.GetProductName() + " " + AppInfo.GetProductVersion() + Environment.NewLine + AppInfo.GetCompanyName());
             aboutForm.ShowDialog();
         }
     }

@@ -111,7 +111,7 @@ public class JobTests {
             Find<AboutForm>().Close();
         });
         Menu(tray, "menuItem6");
-        Assert.Equal(AppInfo.ih() + " " + AppInfo.jy() + Environment.NewLine + AppInfo.ka(), details);
+        Assert.Equal(AppInfo.GetProductName() + " " + AppInfo.GetProductVersion() + Environment.NewLine + AppInfo.GetCompanyName(), details);
         Get<NotifyIcon>(tray, "notifyIcon").Dispose();
     }
 
