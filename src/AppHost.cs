@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 /// <summary>
 /// Entry point: the tray form runs the trial check as it is made, then the message loop runs until
-/// gn() ends it.
+/// ExitMessageLoop() ends it.
 /// </summary>
 internal static class AppHost {
     [STAThread]
@@ -14,7 +14,7 @@ internal static class AppHost {
         GC.KeepAlive(trayForm);
     }
 
-    public static void gn() {
+    public static void ExitMessageLoop() {
         Application.ExitThread();
     }
 }

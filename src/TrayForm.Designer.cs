@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 public sealed partial class TrayForm {
-    private void cc() {
+    private void InitializeComponent() {
         this.components = new Container();
         this.notifyIcon = new NotifyIcon(this.components);
         // Mono's NotifyIcon does not join the container it is given; disposing it with the others

@@ -31,11 +31,11 @@ public sealed partial class TrayForm : Form {
     private static readonly String[] Extensions = { ".bmp", ".gif", ".jpg", ".png", ".tif" };
 
     /// <summary>
-    /// flag is set before cc() and cb() run, so both already see it as true.
+    /// flag is set before InitializeComponent() and cb() run, so both already see it as true.
     /// </summary>
     public TrayForm() {
         flag = true;
-        cc();
+        InitializeComponent();
         cb();
     }
 
@@ -145,12 +145,12 @@ public sealed partial class TrayForm : Form {
     }
 
     /// <summary>
-    /// AppHost.gn() runs before the owned components are released, both only when disposing is
-    /// true; the base call always runs.
+    /// AppHost.ExitMessageLoop() runs before the owned components are released, both only when
+    /// disposing is true; the base call always runs.
     /// </summary>
     protected override void Dispose(Boolean disposing) {
         if (disposing) {
-            AppHost.gn();
+            AppHost.ExitMessageLoop();
 
             if (components != null) {
                 components.Dispose();
