@@ -19,11 +19,11 @@ public sealed class AboutForm : Form {
     }
 
     /// <summary>
-    /// Uses the icon from IconProvider.hn() instead of a designer resource.
+    /// Uses the icon from IconProvider.GetIcon() instead of a designer resource.
     /// </summary>
     private void ApplyIconAndTitle() {
-        this.Icon = IconProvider.hn();
-        this.Text = ResourceStrings.iu(1619436372);
+        this.Icon = IconProvider.GetIcon();
+        this.Text = ResourceStrings.GetString(1619436372);
     }
 
     /// <summary>
@@ -62,7 +62,7 @@ public sealed class AboutForm : Form {
         try {
             Process.Start(this.GetLinkText());
         } catch {
-            MessageBox.Show(this, ResourceStrings.iu(1619436390), ResourceStrings.iu(1619436348), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            MessageBox.Show(this, ResourceStrings.GetString(1619436390), ResourceStrings.GetString(1619436348), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
     }
 
@@ -87,24 +87,24 @@ public sealed class AboutForm : Form {
         this.SuspendLayout();
         this.detailsTextBox.Location = new System.Drawing.Point(12, 12);
         this.detailsTextBox.Multiline = true;
-        this.detailsTextBox.Name = ResourceStrings.iu(1619442892);
+        this.detailsTextBox.Name = ResourceStrings.GetString(1619442892);
         this.detailsTextBox.ReadOnly = true;
         this.detailsTextBox.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
         this.detailsTextBox.Size = new System.Drawing.Size(384, 56);
         this.detailsTextBox.TabIndex = 0;
         this.linkLabel.AutoSize = true;
         this.linkLabel.Location = new System.Drawing.Point(9, 82);
-        this.linkLabel.Name = ResourceStrings.iu(1619442908);
+        this.linkLabel.Name = ResourceStrings.GetString(1619442908);
         this.linkLabel.Size = new System.Drawing.Size(34, 13);
         this.linkLabel.TabIndex = 2;
         this.linkLabel.TabStop = true;
-        this.linkLabel.Text = ResourceStrings.iu(1619442908);
+        this.linkLabel.Text = ResourceStrings.GetString(1619442908);
         this.linkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.HandleLinkClicked);
         this.closeButton.Location = new System.Drawing.Point(321, 104);
-        this.closeButton.Name = ResourceStrings.iu(1619442921);
+        this.closeButton.Name = ResourceStrings.GetString(1619442921);
         this.closeButton.Size = new System.Drawing.Size(75, 23);
         this.closeButton.TabIndex = 3;
-        this.closeButton.Text = ResourceStrings.iu(1619437513);
+        this.closeButton.Text = ResourceStrings.GetString(1619437513);
         this.closeButton.UseVisualStyleBackColor = true;
         this.closeButton.Click += new System.EventHandler(this.HandleCloseClick);
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -116,9 +116,9 @@ public sealed class AboutForm : Form {
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
         this.MaximizeBox = false;
         this.MinimizeBox = false;
-        this.Name = ResourceStrings.iu(1619442937);
+        this.Name = ResourceStrings.GetString(1619442937);
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-        this.Text = ResourceStrings.iu(1619442937);
+        this.Text = ResourceStrings.GetString(1619442937);
         this.Load += new System.EventHandler(this.HandleLoad);
         this.ResumeLayout(false);
         this.PerformLayout();

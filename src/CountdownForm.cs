@@ -27,7 +27,7 @@ public sealed class CountdownForm : Form {
     }
 
     private void InitializeText() {
-        this.versionLabel.Text = AppInfo.GetProductName() + ResourceStrings.iu(1619436175) + AppInfo.GetProductVersion() + ResourceStrings.iu(1619439004) + AppInfo.GetCompanyName();
+        this.versionLabel.Text = AppInfo.GetProductName() + ResourceStrings.GetString(1619436175) + AppInfo.GetProductVersion() + ResourceStrings.GetString(1619439004) + AppInfo.GetCompanyName();
     }
 
     /// <summary>
@@ -69,10 +69,10 @@ public sealed class CountdownForm : Form {
 
         // With no days left, Accept is disabled and only connect or close remain.
         if (daysLeft == 0) {
-            this.remainingLabel.Text = ResourceStrings.iu(1619436165);
+            this.remainingLabel.Text = ResourceStrings.GetString(1619436165);
             this.acceptButton.Enabled = false;
         } else {
-            this.remainingLabel.Text = ResourceStrings.iu(1619436106) + daysLeft + ResourceStrings.iu(1619436131);
+            this.remainingLabel.Text = ResourceStrings.GetString(1619436106) + daysLeft + ResourceStrings.GetString(1619436131);
         }
     }
 
@@ -103,56 +103,56 @@ public sealed class CountdownForm : Form {
         this.closeButton = new System.Windows.Forms.Button();
         this.SuspendLayout();
         this.acceptButton.Location = new System.Drawing.Point(30, 74);
-        this.acceptButton.Name = ResourceStrings.iu(1619436157);
+        this.acceptButton.Name = ResourceStrings.GetString(1619436157);
         this.acceptButton.Size = new System.Drawing.Size(80, 23);
         this.acceptButton.TabIndex = 0;
-        this.acceptButton.Text = ResourceStrings.iu(1619436038);
+        this.acceptButton.Text = ResourceStrings.GetString(1619436038);
         this.acceptButton.UseVisualStyleBackColor = true;
         this.acceptButton.Click += new System.EventHandler(this.HandleAcceptClick);
         this.connectButton.Location = new System.Drawing.Point(183, 74);
-        this.connectButton.Name = ResourceStrings.iu(1619435849);
+        this.connectButton.Name = ResourceStrings.GetString(1619435849);
         this.connectButton.Size = new System.Drawing.Size(73, 23);
         this.connectButton.TabIndex = 1;
-        this.connectButton.Text = ResourceStrings.iu(1619436072);
+        this.connectButton.Text = ResourceStrings.GetString(1619436072);
         this.connectButton.UseVisualStyleBackColor = true;
         this.connectButton.Click += new System.EventHandler(this.HandleConnectClick);
         this.remainingLabel.AutoSize = true;
         this.remainingLabel.Location = new System.Drawing.Point(57, 25);
-        this.remainingLabel.Name = ResourceStrings.iu(1619436092);
+        this.remainingLabel.Name = ResourceStrings.GetString(1619436092);
         this.remainingLabel.Size = new System.Drawing.Size(167, 13);
         this.remainingLabel.TabIndex = 4;
-        this.remainingLabel.Text = ResourceStrings.iu(1619436484);
+        this.remainingLabel.Text = ResourceStrings.GetString(1619436484);
         this.remainingProgressBar.Location = new System.Drawing.Point(30, 50);
         this.remainingProgressBar.Maximum = 14;
-        this.remainingProgressBar.Name = ResourceStrings.iu(1619436529);
+        this.remainingProgressBar.Name = ResourceStrings.GetString(1619436529);
         this.remainingProgressBar.Size = new System.Drawing.Size(226, 13);
         this.remainingProgressBar.Step = 3;
         this.remainingProgressBar.TabIndex = 5;
         this.remainingProgressBar.Value = 1;
         this.minimumLabel.AutoSize = true;
         this.minimumLabel.Location = new System.Drawing.Point(11, 50);
-        this.minimumLabel.Name = ResourceStrings.iu(1619438889);
+        this.minimumLabel.Name = ResourceStrings.GetString(1619438889);
         this.minimumLabel.Size = new System.Drawing.Size(13, 13);
         this.minimumLabel.TabIndex = 6;
-        this.minimumLabel.Text = ResourceStrings.iu(1619436420);
+        this.minimumLabel.Text = ResourceStrings.GetString(1619436420);
         this.maximumLabel.AutoSize = true;
         this.maximumLabel.Location = new System.Drawing.Point(262, 50);
-        this.maximumLabel.Name = ResourceStrings.iu(1619439312);
+        this.maximumLabel.Name = ResourceStrings.GetString(1619439312);
         this.maximumLabel.Size = new System.Drawing.Size(19, 13);
         this.maximumLabel.TabIndex = 7;
-        this.maximumLabel.Text = ResourceStrings.iu(1619436444);
+        this.maximumLabel.Text = ResourceStrings.GetString(1619436444);
         this.versionLabel.AutoSize = true;
         this.versionLabel.Location = new System.Drawing.Point(117, 9);
-        this.versionLabel.Name = ResourceStrings.iu(1619438852);
+        this.versionLabel.Name = ResourceStrings.GetString(1619438852);
         this.versionLabel.Size = new System.Drawing.Size(72, 13);
         this.versionLabel.TabIndex = 2;
-        this.versionLabel.Text = ResourceStrings.iu(1619438852);
+        this.versionLabel.Text = ResourceStrings.GetString(1619438852);
         this.closeButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
         this.closeButton.Location = new System.Drawing.Point(116, 74);
-        this.closeButton.Name = ResourceStrings.iu(1619437116);
+        this.closeButton.Name = ResourceStrings.GetString(1619437116);
         this.closeButton.Size = new System.Drawing.Size(61, 23);
         this.closeButton.TabIndex = 8;
-        this.closeButton.Text = ResourceStrings.iu(1619436795);
+        this.closeButton.Text = ResourceStrings.GetString(1619436795);
         this.closeButton.UseVisualStyleBackColor = true;
         this.closeButton.Click += new System.EventHandler(this.HandleCloseClick);
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -169,12 +169,12 @@ public sealed class CountdownForm : Form {
         this.Controls.Add(this.connectButton);
         this.Controls.Add(this.acceptButton);
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
-        this.Icon = ((System.Drawing.Icon)(resources.GetObject(ResourceStrings.iu(1619436437))));
+        this.Icon = ((System.Drawing.Icon)(resources.GetObject(ResourceStrings.GetString(1619436437))));
         this.MaximizeBox = false;
         this.MinimizeBox = false;
-        this.Name = ResourceStrings.iu(1619436474);
+        this.Name = ResourceStrings.GetString(1619436474);
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-        this.Text = ResourceStrings.iu(1619436364);
+        this.Text = ResourceStrings.GetString(1619436364);
         this.Load += new System.EventHandler(this.HandleLoad);
         this.ResumeLayout(false);
         this.PerformLayout();

@@ -4,7 +4,7 @@ using System.Drawing;
 /// Stand-in for the program's hidden icon: returns the system's application icon.
 /// </summary>
 internal static class IconProvider {
-    public static Icon hn() {
+    public static Icon GetIcon() {
         return SystemIcons.Application;
     }
 }

@@ -5,7 +5,7 @@ using System;
 /// brackets, so every hidden text shows as "[id]".
 /// </summary>
 internal static class ResourceStrings {
-    public static String iu(Int32 id) {
+    public static String GetString(Int32 id) {
         return "[" + id + "]";
     }
 }

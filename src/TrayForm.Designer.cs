@@ -23,7 +23,7 @@ public sealed partial class TrayForm {
         this.contextMenuStrip.SuspendLayout();
         this.SuspendLayout();
         this.notifyIcon.ContextMenuStrip = this.contextMenuStrip;
-        this.notifyIcon.Icon = IconProvider.hn();
+        this.notifyIcon.Icon = IconProvider.GetIcon();
         this.notifyIcon.Text = AppInfo.GetProductName();
         this.contextMenuStrip.Items.AddRange(new ToolStripItem[] {
             this.menuItem1,
